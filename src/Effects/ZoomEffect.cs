@@ -22,8 +22,11 @@ namespace WelleRel.PopupBox.Effects
             Storyboard.SetTarget(widthAnimation, this.Target);
             Storyboard.SetTargetProperty(widthAnimation, new PropertyPath(FrameworkElement.WidthProperty));
             widthAnimation.From = 0;
-            // ActualWidth and ActualHeight are read when the effect starts. An element not yet
-            // laid out reports 0, so the zoom would run from 0 to 0.
+            // Sizes held by an earlier zoom are dropped and the element laid out, so ActualWidth
+            // and ActualHeight give its own size when the effect starts, not 0.
+            this.Target.BeginAnimation(FrameworkElement.WidthProperty, null);
+            this.Target.BeginAnimation(FrameworkElement.HeightProperty, null);
+            this.Target.UpdateLayout();
             widthAnimation.To = this.Target.ActualWidth;
 
             DoubleAnimation heightAnimation = new DoubleAnimation();
