@@ -23,7 +23,7 @@ namespace WelleRel.PopupBox.Effects
             Storyboard.SetTargetProperty(widthAnimation, new PropertyPath(FrameworkElement.WidthProperty));
             widthAnimation.From = 0;
             // Sizes held by an earlier zoom are dropped and the element laid out, so ActualWidth
-            // and ActualHeight give its own size when the effect starts, not 0.
+            // and ActualHeight give its laid-out size when the effect starts.
             this.Target.BeginAnimation(FrameworkElement.WidthProperty, null);
             this.Target.BeginAnimation(FrameworkElement.HeightProperty, null);
             this.Target.UpdateLayout();
